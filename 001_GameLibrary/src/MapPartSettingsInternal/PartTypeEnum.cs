@@ -1,0 +1,16 @@
+using System.Xml.Serialization;
+using GameLibrary.MapPartSettingsInternal;
+
+namespace GameLibrary.MapPartSettingsInternal
+{
+    /// <summary>
+    /// Max is last, so its value, 3, equals the number of section types before it.
+    /// </summary>
+    public enum PartTypeEnum
+    {
+        Corridor,
+        Battle,
+        Quest,
+        Max
+    }
+}

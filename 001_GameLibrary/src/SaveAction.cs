@@ -1,0 +1,20 @@
+using GameLibrary.MapDataInternal;
+using Microsoft.Xna.Framework.Content;
+
+namespace GameLibrary {
+  /// <summary>
+  /// Saves the game for a player, with an optional action to run on respawn.
+  /// </summary>
+  public class SaveAction : ActionData, IItemId {
+    public SaveAction() {
+      Name = "Save";
+    }
+
+    [ReferenceTo(ReferenceKeyType = typeof(PlayerData))]
+    public int ItemId { get; set; }
+
+    [ContentSerializer(Optional = true)]
+    [ReferenceTo(ReferenceKeyType = typeof(ActionData))]
+    public string ActionOnRespawn;
+  }
+}

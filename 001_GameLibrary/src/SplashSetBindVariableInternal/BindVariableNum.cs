@@ -1,0 +1,20 @@
+using GameLibrary.Dependencies;
+using GameLibrary.Extensions;
+using GameLibrary.SplashActionInternal;
+using GameLibrary.SplashSetBindVariableInternal;
+using GameLibrary.Variables;
+using System;
+using System.Xml.Serialization;
+
+namespace GameLibrary.SplashSetBindVariableInternal
+{
+    [Serializable]
+    public enum BindVariableNum
+    {
+        First = 1,
+        Second = 2,
+        Third = 3,
+        Fourth = 4,
+        Fifth = 5,
+    }
+}
