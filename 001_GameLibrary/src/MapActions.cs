@@ -3,10 +3,6 @@ using System.IO;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using Microsoft.Xna.Framework.Content;
-using GameLibrary.Logic.Controller.Entities;
-using XnaContent.Db;
-using XnaContent.Db.Attributes;
-using GameLibrary.Achievement;
 using GameLibrary.MapDataInternal;
 
 namespace GameLibrary

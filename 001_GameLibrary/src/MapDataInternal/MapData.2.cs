@@ -1,8 +1,6 @@
 using System.Xml.Serialization;
-using GameLibrary.Dependencies;
 using GameLibrary.MapPartSettingsInternal;
 using GameLibrary.MapDataInternal;
-using GameLibrary.Variables;
 using Microsoft.Xna.Framework;
 
 namespace GameLibrary.MapDataInternal

@@ -1,8 +1,5 @@
-using GameLibrary.Dependencies;
 using GameLibrary.OrderActionInternal;
-using GameLibrary.ActionExecuteServiceInternal;
 using System.Xml.Serialization;
-using GameLibrary.Variables;
 
 namespace GameLibrary.OrderActionInternal
 {

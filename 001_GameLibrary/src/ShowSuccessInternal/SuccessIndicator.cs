@@ -1,8 +1,6 @@
 using System;
 using GameLibrary.ShowSuccessInternal;
 using System.Xml.Serialization;
-using GameLibrary.Variables;
-using GameLibrary.Views.OrderActionViews;
 
 namespace GameLibrary.ShowSuccessInternal
 {

@@ -1,8 +1,4 @@
-using GameLibrary.Dependencies;
-using GameLibrary.Extensions;
-using GameLibrary.SplashActionInternal;
 using GameLibrary.SplashSetBindVariableInternal;
-using GameLibrary.Variables;
 using System;
 using System.Xml.Serialization;
 

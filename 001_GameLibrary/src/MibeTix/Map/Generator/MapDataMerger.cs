@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GameLibrary;
-using XnaContent.Db;
 using GameLibrary.MapDataInternal;
 
 namespace MibeTix.Map.Generator
