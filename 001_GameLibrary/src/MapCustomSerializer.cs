@@ -23,10 +23,8 @@ namespace GameLibrary
         public void Serialize(string filename, object obj)
         {
             // Makes sure the target folder exists before the file is opened.
-            Directory.CreateDirectory(Path.GetDirectoryName(filename));
-            // OpenWrite does not truncate, so a shorter new document leaves the old file's tail
-            // after it.
-            using (var stream = File.OpenWrite(filename))
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filename)));
+            using (var stream = File.Create(filename))
             {
                 Serialize(stream, obj);
             }
