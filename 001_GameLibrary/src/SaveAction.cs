@@ -16,5 +16,17 @@ namespace GameLibrary {
     [ContentSerializer(Optional = true)]
     [ReferenceTo(ReferenceKeyType = typeof(ActionData))]
     public string ActionOnRespawn;
+
+    public override void ExpandTemplates(System.Func<string, string> removeTemplateFunc) {
+      base.ExpandTemplates(removeTemplateFunc);
+
+      ActionOnRespawn = removeTemplateFunc(ActionOnRespawn);
+    }
+
+    public override void ApplySpecificMergeOffset(MergeInfo merge) {
+      base.ApplySpecificMergeOffset(merge);
+
+      ActionOnRespawn = merge.Apply(ActionOnRespawn);
+    }
   }
 }

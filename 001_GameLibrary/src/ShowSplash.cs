@@ -22,5 +22,17 @@ namespace GameLibrary {
     public override string ToString() {
       return SplashName;
     }
+
+    public override void ExpandTemplates(System.Func<string, string> removeTemplateFunc) {
+      base.ExpandTemplates(removeTemplateFunc);
+
+      ActionOnHide = removeTemplateFunc(ActionOnHide);
+    }
+
+    public override void ApplySpecificMergeOffset(MergeInfo merge) {
+      base.ApplySpecificMergeOffset(merge);
+
+      ActionOnHide = merge.Apply(ActionOnHide);
+    }
   }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using GameLibrary;
 using GameLibrary.MapDataInternal;
 using MibeTix.Map.Generator;
@@ -99,6 +101,33 @@ namespace GameLibrary.Tests
                 Part(new MapData { Triggers = new[] { new TriggerData { Id = 10 } } }, null),
             };
             Assert.Throws<IndexOutOfRangeException>(() => MapDataMerger.Instance.MergeMaps(tooManyTriggers));
+        }
+
+        [Fact]
+        public void EveryActionReferenceOfAnActionIsExpandedAndPrefixed()
+        {
+            var missed = new List<string>();
+            foreach (var type in typeof(ActionData).Assembly.GetTypes().Where(t => t.IsPublic && !t.IsAbstract && typeof(ActionData).IsAssignableFrom(t)))
+            {
+                foreach (var member in type.GetMembers().Where(m => m.GetCustomAttributes<ReferenceToAttribute>().Any(r => r.ReferenceKeyType == typeof(ActionData))))
+                {
+                    var action = (ActionData)Activator.CreateInstance(type);
+                    var field = member as FieldInfo;
+                    var property = member as PropertyInfo;
+                    var value = (field?.FieldType ?? property.PropertyType) == typeof(string[]) ? new[] { "Save()" } : (object)"Save()";
+                    if (field != null) field.SetValue(action, value); else property.SetValue(action, value);
+
+                    action.ExpandTemplates(name => name == "Save()" ? "Expanded" : name);
+                    action.ApplySpecificMergeOffset(new MergeInfo { NameOffset = "map_1_" });
+
+                    var result = field != null ? field.GetValue(action) : property.GetValue(action);
+                    if ((result as string ?? ((string[])result)[0]) != "map_1_Expanded")
+                    {
+                        missed.Add(type.Name + "." + member.Name);
+                    }
+                }
+            }
+            Assert.Empty(missed);
         }
     }
 }
