@@ -25,7 +25,7 @@ namespace GameLibrary
         }
     }
 
-    public class SetImmortal: ActionData
+    public class SetImmortal: ActionData, IItemId
     {
         [ReferenceTo(ReferenceKeyType = typeof(MapDataInternal.PlayerData))]
         [ReferenceTo(ReferenceKeyType = typeof(MapDataInternal.SimpleCarData))]
@@ -47,7 +47,7 @@ namespace GameLibrary
         }
     }
 
-    public class AdjustWepaonMaxAngle : ActionData
+    public class AdjustWepaonMaxAngle : ActionData, IItemId
     {
         [ReferenceTo (ReferenceKeyType = typeof(MapDataInternal.PlayerData))]
         [ReferenceTo (ReferenceKeyType = typeof (MapDataInternal.SimpleCarData))]

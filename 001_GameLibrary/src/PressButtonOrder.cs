@@ -16,5 +16,11 @@ namespace GameLibrary {
     [ReferenceTo(ReferenceKeyType = typeof(PlayerData))]
     [ReferenceTo(ReferenceKeyType = typeof(SimpleCarData))]
     public int ItemId { get; set; }
+
+    public override void ApplySpecificMergeOffset(MergeInfo merge) {
+      base.ApplySpecificMergeOffset(merge);
+
+      ButtonId = merge.Apply(ButtonId);
+    }
   }
 }

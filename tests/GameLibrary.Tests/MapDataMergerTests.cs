@@ -103,28 +103,58 @@ namespace GameLibrary.Tests
             Assert.Throws<IndexOutOfRangeException>(() => MapDataMerger.Instance.MergeMaps(tooManyTriggers));
         }
 
+        static IEnumerable<(Type Type, MemberInfo Member)> ReferencesOfActions(Func<Type[], bool> referenceKeyTypes)
+        {
+            return typeof(ActionData).Assembly.GetTypes()
+                .Where(t => t.IsPublic && !t.IsAbstract && typeof(ActionData).IsAssignableFrom(t))
+                .SelectMany(t => t.GetMembers()
+                    .Where(m => m.IsDefined(typeof(ReferenceToAttribute)) && referenceKeyTypes(m.GetCustomAttributes<ReferenceToAttribute>().Select(r => r.ReferenceKeyType).ToArray()))
+                    .Select(m => (t, m)));
+        }
+
+        static object Move(Type type, MemberInfo member, object[] valueByType, Action<ActionData> change)
+        {
+            var action = (ActionData)Activator.CreateInstance(type);
+            var field = member as FieldInfo;
+            var property = member as PropertyInfo;
+            var value = valueByType.First(v => v.GetType() == (field?.FieldType ?? property.PropertyType));
+            if (field != null) field.SetValue(action, value); else property.SetValue(action, value);
+            change(action);
+            var result = field != null ? field.GetValue(action) : property.GetValue(action);
+            return result is Array array ? array.GetValue(0) : result;
+        }
+
         [Fact]
         public void EveryActionReferenceOfAnActionIsExpandedAndPrefixed()
         {
             var missed = new List<string>();
-            foreach (var type in typeof(ActionData).Assembly.GetTypes().Where(t => t.IsPublic && !t.IsAbstract && typeof(ActionData).IsAssignableFrom(t)))
+            foreach (var (type, member) in ReferencesOfActions(keys => keys.Contains(typeof(ActionData))))
             {
-                foreach (var member in type.GetMembers().Where(m => m.GetCustomAttributes<ReferenceToAttribute>().Any(r => r.ReferenceKeyType == typeof(ActionData))))
+                var result = Move(type, member, new object[] { "Save()", new[] { "Save()" } }, action =>
                 {
-                    var action = (ActionData)Activator.CreateInstance(type);
-                    var field = member as FieldInfo;
-                    var property = member as PropertyInfo;
-                    var value = (field?.FieldType ?? property.PropertyType) == typeof(string[]) ? new[] { "Save()" } : (object)"Save()";
-                    if (field != null) field.SetValue(action, value); else property.SetValue(action, value);
-
                     action.ExpandTemplates(name => name == "Save()" ? "Expanded" : name);
                     action.ApplySpecificMergeOffset(new MergeInfo { NameOffset = "map_1_" });
+                });
+                if ((string)result != "map_1_Expanded")
+                {
+                    missed.Add(type.Name + "." + member.Name);
+                }
+            }
+            Assert.Empty(missed);
+        }
 
-                    var result = field != null ? field.GetValue(action) : property.GetValue(action);
-                    if ((result as string ?? ((string[])result)[0]) != "map_1_Expanded")
-                    {
-                        missed.Add(type.Name + "." + member.Name);
-                    }
+        [Fact]
+        public void EveryIdReferenceOfAnActionMovesWithTheIds()
+        {
+            var idKeys = new[] { typeof(PlayerData), typeof(SimpleCarData), typeof(EntityData), typeof(HintData), typeof(CreateButton) };
+            var missed = new List<string>();
+            foreach (var (type, member) in ReferencesOfActions(keys => keys.All(idKeys.Contains)))
+            {
+                var result = Move(type, member, new object[] { 10, new[] { 10 }, "10", new[] { "10" } },
+                    action => new MergeInfo { IdOffset = 100 }.ApplyForObject(action));
+                if (Convert.ToInt32(result) != 110)
+                {
+                    missed.Add(type.Name + "." + member.Name);
                 }
             }
             Assert.Empty(missed);
