@@ -12,14 +12,6 @@ namespace GameLibrary.Tests
 {
     public class MapCustomSerializerTests
     {
-        static MapData SaveAndLoad(MapData map)
-        {
-            var stream = new MemoryStream();
-            MapCustomSerializer.Instance.Serialize(stream, map);
-            stream.Position = 0;
-            return MapCustomSerializer.Instance.Deserialize<MapData>(stream);
-        }
-
         [Fact]
         public void LevelSavedToAFileLoadsBackFieldForField()
         {
@@ -78,7 +70,10 @@ namespace GameLibrary.Tests
             // Its enum starts at First = 1, so the unset 0 can't be written.
             map.Actions.OfType<SplashSetBindVariable>().Single().BindVariableNumber = SplashSetBindVariableInternal.BindVariableNum.First;
 
-            var loaded = SaveAndLoad(map);
+            var stream = new MemoryStream();
+            MapCustomSerializer.Instance.Serialize(stream, map);
+            stream.Position = 0;
+            var loaded = MapCustomSerializer.Instance.Deserialize<MapData>(stream);
 
             Assert.Equal(actionTypes, loaded.Actions.Select(a => a.GetType()));
         }
