@@ -80,8 +80,8 @@ namespace GameLibrary
 
 
         /// <summary>
-        /// Each trigger id is offset the same way as other references, so the ids point to the
-        /// renumbered triggers of this map.
+        /// TriggerData.Id is a byte, so each trigger id is offset as a small id, the same way as the
+        /// trigger it names, and keeps pointing to the renumbered trigger of this map.
         /// </summary>
         public override void ApplySpecificMergeOffset(MergeInfo merge)
         {
