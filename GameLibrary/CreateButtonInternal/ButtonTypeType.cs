@@ -1,0 +1,8 @@
+namespace GameLibrary.CreateButtonInternal
+{
+    public enum ButtonTypeType
+    {
+        Button,
+        LaserCollector
+    }
+}

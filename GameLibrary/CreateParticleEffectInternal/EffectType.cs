@@ -1,0 +1,7 @@
+namespace GameLibrary.CreateParticleEffectInternal
+{
+    public enum EffectType
+    {
+        NewZombieFriend
+    }
+}
