@@ -85,7 +85,7 @@ namespace GameLibrary
         public CreateTeleport ()
         {
             //For backward compatible
-            Id = 5000;
+            Id = EntitiesIdConst.ActionDataInitial;
             Scale = 1f;
             RunOnMapStart = true;
             Name = "CreateTeleport";

@@ -719,7 +719,7 @@ namespace GameLibrary
 				}
 				else
 				{
-					target = 6000 + index;
+					target = EntitiesIdConst.TmpCloneDataInitial + index;
 				}
 				index++;
 				return new CloneObject

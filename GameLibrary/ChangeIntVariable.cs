@@ -46,7 +46,7 @@ namespace GameLibrary {
 
       // A Set of 1000 or more may be an entity id, which the merge cannot tell apart from a plain
       // number, so it stops the merge here.
-      if(Operation == OperationType.Set && Value >= 1000) {
+      if(Operation == OperationType.Set && Value >= EntitiesIdConst.EntityDataInitial) {
         throw new InvalidOperationException("Merge does not support ChangeIntVariable for Values > 1000 (Risk to be EntityId");
       }
     }

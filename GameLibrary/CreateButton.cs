@@ -12,7 +12,7 @@ namespace GameLibrary {
     public CreateButton() {
       // Default id 5000, likely far from item ids; each button needs its own Id since it is the
       // key.
-      Id = 5000;
+      Id = EntitiesIdConst.ActionDataInitial;
       Scale = 1;
       RunOnMapStart = true;
       Name = "CreateButton";

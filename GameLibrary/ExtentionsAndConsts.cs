@@ -21,7 +21,7 @@ namespace GameLibrary
     {
         public const int EntityDataInitial = 1000;
         public const int HintDataInitial = 2000;
-        public const int SimpleCarData = 3000;
+        public const int SimpleCarDataInitial = 3000;
         public const int PlayerDataInitial = 4000;
         public const int ActionDataInitial = 5000;
         public const int TmpCloneDataInitial = 6000;

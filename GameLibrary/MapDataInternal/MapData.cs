@@ -189,7 +189,7 @@ namespace GameLibrary.MapDataInternal
 
         public SimpleCarData()
         {
-            Id = EntitiesIdConst.SimpleCarData;
+            Id = EntitiesIdConst.SimpleCarDataInitial;
         }
 
         public override string ToString()
