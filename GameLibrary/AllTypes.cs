@@ -14,7 +14,7 @@ class AllTypes
     /// </summary>
     public static Type[] GetAllTypes()
     {
-        var types = new Type[] {
+        return new Type[] {
 			typeof ( ActionSequence ),
 			typeof ( ActionTemplates ),
 			typeof ( ActivateEntityActionData ),
@@ -109,7 +109,5 @@ class AllTypes
 			typeof ( MapDataMerger ),
 			typeof ( MapInfoMergeData ),
 		};
-
-        return types;
     }
 }

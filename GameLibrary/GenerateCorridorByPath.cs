@@ -20,8 +20,7 @@ namespace GameLibrary
         public GenerateCorridorByPath ()
         {
             Name = "GenerateCorridorByPath";
-            // The blue component 256 is over the byte range of 0 to 255.
-            InnerColor = new Color (0, 0, 256, 64);
+            InnerColor = new Color (0, 0, 255, 64);
             OuterColor = new Color (255, 128, 128, 128);
         }
 

@@ -90,7 +90,7 @@ namespace GameLibrary
             {
                 for (int i = 0; i < TriggerIds.Length; i++)
                 {
-                    TriggerIds[i] = (int)merge.Apply((byte)TriggerIds[i]);
+                    TriggerIds[i] = merge.Apply((byte)TriggerIds[i]);
                 }
             }
         }

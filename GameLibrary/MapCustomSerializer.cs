@@ -32,12 +32,10 @@ namespace GameLibrary
 
         public T Deserialize<T>(string filename) where T : class
         {
-            T result;
             using (var stream = File.OpenRead(filename))
             {
-                result = Deserialize<T>(stream);
+                return Deserialize<T>(stream);
             }
-            return result;
         }
 
         public void Serialize<T>(Stream stream, T obj)where T :class
@@ -47,8 +45,7 @@ namespace GameLibrary
         public T Deserialize<T>(Stream stream)where T : class
         {
             // Returns null instead of throwing when the root object is not a T.
-            var result = (_serializer.Deserialize(stream) as T);
-            return result;
+            return _serializer.Deserialize(stream) as T;
         }
     }
 }

@@ -223,8 +223,7 @@ namespace GameLibrary
             Vector2.Transform(ref rightBottom, ref _transform, out rightBottom);
             var tL = Vector2.Min(leftTop, rightBottom);
             var bR = Vector2.Max(leftTop, rightBottom);
-            var result = new Rectangle((int)tL.X, (int)tL.Y, (int)(bR.X - tL.X), (int)(bR.Y - tL.Y));
-            return result;
+            return new Rectangle((int)tL.X, (int)tL.Y, (int)(bR.X - tL.X), (int)(bR.Y - tL.Y));
         }
         
         public float ApplyDir(float direction)
@@ -239,9 +238,9 @@ namespace GameLibrary
         {
             if (Rotation % 2 == 1)
             {
-                var restricX = restrictY;
+                var oldRestrictY = restrictY;
                 restrictY = restrictX;
-                restrictX = restricX;
+                restrictX = oldRestrictY;
             }
         }
         void Apply(IPosition item)

@@ -6,8 +6,7 @@ namespace GameLibrary
         {
             // Objects implementing IName show as "Name (ToString())"; all others show ToString()
             // alone.
-            var name = obj is IName ? string.Format("{0} ({1})", (obj as IName).Name, obj.ToString()) : obj.ToString();
-            return name;
+            return obj is IName ? string.Format("{0} ({1})", (obj as IName).Name, obj.ToString()) : obj.ToString();
         }
     }
 }

@@ -30,8 +30,7 @@ namespace GameLibrary
         /// </summary>
         public VertexPositionColor Get()
         {
-            var result = new VertexPositionColor(new Vector3(Position, 0), Color);
-            return result;
+            return new VertexPositionColor(new Vector3(Position, 0), Color);
         }
     }
 }

@@ -71,7 +71,7 @@ namespace MibeTix.Map.Generator
 		/// The lambda captures the local index. It is copied back through indexStart only after all
 		/// objects are processed, so the next call carries on numbering.
 		/// </summary>
-		void Expand<T>(IList<T> objetcs, IList<ActionData> actions, ref int indexStart) where T : IActionTemplateExpand
+		void Expand<T>(IList<T> objects, IList<ActionData> actions, ref int indexStart) where T : IActionTemplateExpand
 		{
 			int index = indexStart;
 			Func<string, string> repeatRemove = actionName =>
@@ -94,9 +94,9 @@ namespace MibeTix.Map.Generator
 				}
 				return actionName;
 			};
-			for (int i = 0; i < objetcs.Count; i++)
+			for (int i = 0; i < objects.Count; i++)
 			{
-				objetcs[i].ExpandTemplates(repeatRemove);
+				objects[i].ExpandTemplates(repeatRemove);
 			}
 			
 			indexStart = index;
@@ -109,8 +109,6 @@ namespace MibeTix.Map.Generator
 		public MapData MergeMaps(List<MapInfoMergeData> mapsToMerge)
 		{
 			var result = mapsToMerge[0].Data;
-
-			var filtered = result;
 
 			var lights = new List<LightData>(50);
 			var players = new List<PlayerData>(8);
@@ -131,9 +129,9 @@ namespace MibeTix.Map.Generator
 				// offsets from the previous map's Offset.
 				var map = mapData.Apply(mergeInfo);
 
-				if (filtered.ImageWallTreshold != map.ImageWallTreshold || filtered.Scale != map.Scale)
+				if (result.ImageWallTreshold != map.ImageWallTreshold || result.Scale != map.Scale)
 				{
-					throw new InvalidOperationException(string.Format("Cant merge maps with different WasllTreshold or Scale. {0} and {1}", filtered.Name, map.Name));
+					throw new InvalidOperationException(string.Format("Cant merge maps with different WasllTreshold or Scale. {0} and {1}", result.Name, map.Name));
 				}
 
 				if (map.Lights != null)
@@ -175,14 +173,13 @@ namespace MibeTix.Map.Generator
 				mergeInfo = mapData.Offset;
 			}
 
-			filtered.Lights = lights.ToArray();
-			filtered.Players = players.ToArray();
-			filtered.SimpleCars = simpleCars.ToArray();
-			filtered.Entities = entities.ToArray();
-			filtered.Triggers = triggers.ToArray();
-			filtered.Entities = entities.ToArray();
-			filtered.Actions = actions.ToArray();
-			filtered.Hints = hints.ToArray();
+			result.Lights = lights.ToArray();
+			result.Players = players.ToArray();
+			result.SimpleCars = simpleCars.ToArray();
+			result.Entities = entities.ToArray();
+			result.Triggers = triggers.ToArray();
+			result.Actions = actions.ToArray();
+			result.Hints = hints.ToArray();
 
 			return result;
 		}
