@@ -267,8 +267,8 @@ namespace GameLibrary
 				}));
 
 			// Shares the name "NextMap" with the template above and replaces it in the lookup.
-			// "NextMap()" splits into two pieces and this template into three, so it fails the
-			// argument-count check.
+			// "NextMap()" splits into three pieces like this template, so it passes the
+			// argument-count check and gives Stars "".
 			_allTemplates.Add(
 				new ActionTemplate("NextMap(stars)", (args) =>
 				{
