@@ -81,7 +81,7 @@ namespace GameLibrary
 		/// </summary>
 		static ActionTemplates()
 		{
-			RegistreTemplates();
+			RegisterTemplates();
 
 			foreach (var x in _allTemplates)
 			{
@@ -123,7 +123,7 @@ namespace GameLibrary
 			return query.Split(new[] { '(', ',', ')' });
 		}
 
-		private static void RegistreTemplates()
+		private static void RegisterTemplates()
 		{
 			// Whole numbers are parsed with the current culture and decimals with the invariant
 			// culture, so decimal values in level data must use '.'.

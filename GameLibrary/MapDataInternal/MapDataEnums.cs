@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using GameLibrary.MapPartSettingsInternal;
-using GameLibrary.MapDataInternal;
 using Microsoft.Xna.Framework;
 
 namespace GameLibrary.MapDataInternal

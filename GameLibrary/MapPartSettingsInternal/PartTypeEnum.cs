@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using GameLibrary.MapPartSettingsInternal;
 
 namespace GameLibrary.MapPartSettingsInternal
 {

@@ -1,4 +1,3 @@
-using GameLibrary.OrderActionInternal;
 using System.Xml.Serialization;
 
 namespace GameLibrary.OrderActionInternal

@@ -1,5 +1,4 @@
 using System;
-using GameLibrary.ShowSuccessInternal;
 using System.Xml.Serialization;
 
 namespace GameLibrary.ShowSuccessInternal

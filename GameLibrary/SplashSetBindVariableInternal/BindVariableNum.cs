@@ -1,4 +1,3 @@
-using GameLibrary.SplashSetBindVariableInternal;
 using System;
 using System.Xml.Serialization;
 
